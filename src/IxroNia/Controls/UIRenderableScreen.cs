@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace IxroNia.Controls
+{
+	public class UIRenderableScreen : UIRenderable
+	{
+		public UIRenderableScreen () : base()
+		{ }
+
+		/// <summary>
+		/// Raw pixels with y counted from the screen bottom. Scale and parent offset are not
+		/// applied.
+		/// </summary>
+		protected override Vector2 GetRealPosition ()
+		{
+			float realX = Position.x;
+			float realY = Position.y;
+
+			return new Vector2(realX, Screen.height - realY);
+		}
+	}
+}

@@ -1,0 +1,55 @@
+public class Level1_3 : Level
+{
+	public Level1_3() : base()
+	{
+		
+	}
+
+	protected override void InitPowers()
+	{
+		LevelController.AddPower(80);
+	}
+
+	protected override void InitColors()
+	{
+		// Weights sum to 310, so each of Blue, Red and Yellow at 50 is about 16% of the mix.
+		LevelController.AddColorToLevel(QuadColors.White, 40);
+		LevelController.AddColorToLevel(QuadColors.Green, 90);
+		LevelController.AddColorToLevel(QuadColors.Blue, 50);
+		LevelController.AddColorToLevel(QuadColors.Red, 50);
+		LevelController.AddColorToLevel(QuadColors.Yellow, 50);
+		LevelController.AddColorToLevel(QuadColors.Purple, 30);
+	}
+
+	protected override void InitBlockFreezeWeigths()
+	{
+		SetFreezeData(9000, 1, false);
+	}
+
+	public override void InitWaves()
+	{
+		SetLevelTime(500);
+
+		// The second argument rises from 10 to 460 down the list, the same schedule as 1_1 and
+		// 1_2.
+		AddBotToWave(1, 10, 1);
+		AddBotToWave(2, 30, 1);
+
+		AddBotToWave(1, 60, 1);
+		AddBotToWave(2, 100, 2);
+
+		AddBotToWave(1, 130, 1);
+		AddBotToWave(2, 160, 1);
+
+		AddBotToWave(1, 200, 2);
+		AddBotToWave(2, 220, 1);
+
+		AddBotToWave(1, 250, 2);
+		AddBotToWave(2, 280, 2);
+			
+		AddBotToWave(1, 340, 2);
+		AddBotToWave(2, 380, 2);
+
+		AddBotToWave(1, 460, 3);
+	}
+}

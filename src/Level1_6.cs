@@ -1,0 +1,55 @@
+public class Level1_6 : Level
+{
+	public Level1_6() : base()
+	{
+		
+	}
+
+	protected override void InitPowers()
+	{
+		LevelController.AddPower(150);
+	}
+
+	protected override void InitColors()
+	{
+		// Same colour weights as the other levels, totalling 310; Green at 90 is about 29% of the
+		// mix.
+		LevelController.AddColorToLevel(QuadColors.White, 40);
+		LevelController.AddColorToLevel(QuadColors.Green, 90);
+		LevelController.AddColorToLevel(QuadColors.Blue, 50);
+		LevelController.AddColorToLevel(QuadColors.Red, 50);
+		LevelController.AddColorToLevel(QuadColors.Yellow, 50);
+		LevelController.AddColorToLevel(QuadColors.Purple, 30);
+	}
+
+	protected override void InitBlockFreezeWeigths()
+	{
+		SetFreezeData(9000, 1, false);
+	}
+
+	public override void InitWaves()
+	{
+		// The 400 level time and the bot schedule below match 1_5.
+		SetLevelTime(400);
+
+		AddBotToWave(1, 10, 1);
+		AddBotToWave(2, 30, 1);
+
+		AddBotToWave(1, 60, 1);
+		AddBotToWave(2, 100, 2);
+
+		AddBotToWave(1, 130, 1);
+		AddBotToWave(2, 160, 1);
+
+		AddBotToWave(1, 200, 2);
+		AddBotToWave(2, 220, 1);
+
+		AddBotToWave(1, 250, 2);
+		AddBotToWave(2, 280, 2);
+			
+		AddBotToWave(1, 340, 2);
+		AddBotToWave(2, 380, 2);
+
+		AddBotToWave(1, 460, 3);
+	}
+}

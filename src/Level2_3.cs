@@ -1,0 +1,56 @@
+public class Level2_3 : Level
+{
+	public Level2_3() : base()
+	{
+		
+	}
+
+	protected override void InitPowers()
+	{
+		// Both calls pass the same value, 100.
+		LevelController.AddPower(100);
+		LevelController.AddPower(100);
+	}
+
+	protected override void InitColors()
+	{
+		// Weights sum to 310; Blue, Red and Yellow at 50 each are about 16% of the mix.
+		LevelController.AddColorToLevel(QuadColors.White, 40);
+		LevelController.AddColorToLevel(QuadColors.Green, 90);
+		LevelController.AddColorToLevel(QuadColors.Blue, 50);
+		LevelController.AddColorToLevel(QuadColors.Red, 50);
+		LevelController.AddColorToLevel(QuadColors.Yellow, 50);
+		LevelController.AddColorToLevel(QuadColors.Purple, 30);
+	}
+
+	protected override void InitBlockFreezeWeigths()
+	{
+		// These freeze arguments are shared by all the 2_x levels.
+		SetFreezeData(900, 10, false);
+	}
+
+	public override void InitWaves()
+	{
+		SetLevelTime(400);
+
+		AddBotToWave(1, 10, 1);
+		AddBotToWave(2, 30, 1);
+
+		AddBotToWave(1, 60, 1);
+		AddBotToWave(2, 100, 2);
+
+		AddBotToWave(1, 130, 1);
+		AddBotToWave(2, 160, 1);
+
+		AddBotToWave(1, 200, 2);
+		AddBotToWave(2, 220, 1);
+
+		AddBotToWave(1, 250, 2);
+		AddBotToWave(2, 280, 2);
+			
+		AddBotToWave(1, 340, 2);
+		AddBotToWave(2, 380, 2);
+
+		AddBotToWave(1, 460, 3);
+	}
+}

@@ -1,0 +1,56 @@
+public class Level2_6 : Level
+{
+	public Level2_6() : base()
+	{
+		
+	}
+
+	protected override void InitPowers()
+	{
+		// The second value moves to 120 here, after staying at 100 in 2_1 to 2_5.
+		LevelController.AddPower(150);
+		LevelController.AddPower(120);
+	}
+
+	protected override void InitColors()
+	{
+		// Weights sum to 310; Green at 90 is about 29% of the mix and White at 40 about 13%.
+		LevelController.AddColorToLevel(QuadColors.White, 40);
+		LevelController.AddColorToLevel(QuadColors.Green, 90);
+		LevelController.AddColorToLevel(QuadColors.Blue, 50);
+		LevelController.AddColorToLevel(QuadColors.Red, 50);
+		LevelController.AddColorToLevel(QuadColors.Yellow, 50);
+		LevelController.AddColorToLevel(QuadColors.Purple, 30);
+	}
+
+	protected override void InitBlockFreezeWeigths()
+	{
+		// Same freeze arguments as 2_1.
+		SetFreezeData(900, 10, false);
+	}
+
+	public override void InitWaves()
+	{
+		SetLevelTime(400);
+
+		AddBotToWave(1, 10, 1);
+		AddBotToWave(2, 30, 1);
+
+		AddBotToWave(1, 60, 1);
+		AddBotToWave(2, 100, 2);
+
+		AddBotToWave(1, 130, 1);
+		AddBotToWave(2, 160, 1);
+
+		AddBotToWave(1, 200, 2);
+		AddBotToWave(2, 220, 1);
+
+		AddBotToWave(1, 250, 2);
+		AddBotToWave(2, 280, 2);
+			
+		AddBotToWave(1, 340, 2);
+		AddBotToWave(2, 380, 2);
+
+		AddBotToWave(1, 460, 3);
+	}
+}

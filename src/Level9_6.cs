@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Stage 9-6 settings. They match the other ninth-stage levels value for value.
+/// </summary>
+public class Level9_6 : Level
+{
+    #region Overrides of Level
+
+    /// <summary>
+    /// There are seven power calls. The second 1000 is intentional, because every ninth-stage level
+    /// repeats it.
+    /// </summary>
+    protected override void InitPowers()
+    {
+        LevelController.AddPower(500);
+        LevelController.AddPower(1000);
+        LevelController.AddPower(1000);
+        LevelController.AddPower(2000);
+        LevelController.AddPower(3000);
+        LevelController.AddPower(4000);
+        LevelController.AddPower(5000);
+    }
+
+    protected override void InitColors()
+    {
+        // The weights add up to 310. Green is 90 of that total and purple is 30.
+        LevelController.AddColorToLevel(QuadColors.White, 40);
+        LevelController.AddColorToLevel(QuadColors.Green, 90);
+        LevelController.AddColorToLevel(QuadColors.Blue, 50);
+        LevelController.AddColorToLevel(QuadColors.Red, 50);
+        LevelController.AddColorToLevel(QuadColors.Yellow, 50);
+        LevelController.AddColorToLevel(QuadColors.Purple, 30);
+    }
+
+    protected override void InitBlockFreezeWeigths()
+    {
+        SetFreezeData(900, 10, true);
+    }
+
+    /// <summary>
+    /// The level time is set ahead of the thirteen wave entries, whose second argument always
+    /// rises.
+    /// </summary>
+    public override void InitWaves()
+    {
+        SetLevelTime(400);
+        AddBotToWave(1, 10, 1);
+        AddBotToWave(2, 30, 1);
+        AddBotToWave(1, 60, 1);
+        AddBotToWave(2, 100, 2);
+        AddBotToWave(1, 130, 1);
+        AddBotToWave(2, 160, 1);
+        AddBotToWave(1, 200, 2);
+        AddBotToWave(2, 220, 1);
+        AddBotToWave(1, 250, 2);
+        AddBotToWave(2, 280, 2);
+        AddBotToWave(1, 340, 2);
+        AddBotToWave(2, 380, 2);
+        AddBotToWave(1, 460, 3);
+    }
+
+    #endregion
+}

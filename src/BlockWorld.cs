@@ -288,11 +288,11 @@ public class BlockWorld : MonoBehaviour {
     }
 
     /// <summary>
-    /// Slides the block indexPos cells along direction; a None direction does nothing.
+    /// Slides the block indexPos cells along direction; an Idle direction does nothing.
     /// </summary>
     public void MoveBlock(MoveDirection direction, int indexPos, float blockStep, float moveTime, bool isSmall, System.Action<BlockWorld> onEndFunction)
     {
-        if (direction == MoveDirection.None)
+        if (direction == MoveDirection.Idle)
         {
             return;
         }

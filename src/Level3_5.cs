@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Sets itself apart from Level3_6 through Level3_9 only by its power times; colors, freeze

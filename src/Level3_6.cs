@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Matches Level3_7 in every value. It differs from Level3_5 only in its first power time.

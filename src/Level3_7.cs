@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Holds the same values as Level3_6. The other stage-three levels here differ only in power times.

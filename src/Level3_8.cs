@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Its power times, 350 and 400, are the only values that differ from the other stage-three levels.

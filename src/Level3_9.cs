@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Both power times are 400, the latest among Level3_5 to Level3_9. Everything else matches them.

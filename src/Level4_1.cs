@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Stage four adds a third power-up. Only the three power times differ between Level4_1 and

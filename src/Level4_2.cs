@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Differs from Level4_1 only in its third power time, 700 instead of 600.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Differs from Level4_2 only in its third power time, now 800.

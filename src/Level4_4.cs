@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// The first stage-four level here whose earliest power-up comes at 500 rather than 300. All other

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Only the middle power time, 600 instead of 500, separates this level from Level4_4.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Differs from Level4_5 only in its last power time, 900 instead of 800.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Raises the first power time to 600. Otherwise it matches Level4_6.

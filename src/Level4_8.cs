@@ -1,5 +1,4 @@
 using UnityEngine;
-using LevelController;
 
 /// <summary>
 /// Differs from Level4_7 only in its third power time, 1000, the latest of any level shown.

@@ -5,16 +5,6 @@ using IxroNia.Helpers;
 using IxroNia.Maths;
 using System.Linq;
 
-public enum QuadColors
-{
-	White,
-	Green,
-	Blue,
-	Red,
-	Yellow,
-	Purple
-}
-
 public class LevelController : MonoBehaviour {
 	
 	public GameObject BlockPrefab;
@@ -1028,7 +1018,7 @@ public class LevelController : MonoBehaviour {
 	
 	private void MoveSwapBlock(int x, int y, MoveDirection direction)
 	{
-		if (direction == MoveDirection.None)
+		if (direction == MoveDirection.Idle)
 		{
 			return;
 		}

@@ -1,6 +1,7 @@
 using System;
 
 using UnityEngine;
+using IxroNia;
 
 using IxroNia.Animations;
 using IxroNia.Controls;

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using IxroNia;
 
 using IxroNia.Animations;
 using IxroNia.Controls;

@@ -3,7 +3,6 @@ using UnityEngine;
 using IxroNia.Animations;
 using IxroNia.Controls;
 using IxroNia.Helpers;
-using IxroNia.Storages;
 using IxroNia.UIObjects;
 
 using Assets.Scripts.Objects.Map;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using IxroNia;
 using IxroNia.Animations;
-using IxroNia.Bootstrap;
 using IxroNia.Controls;
 using IxroNia.Helpers;
 using IxroNia.UIObjects;

@@ -5,7 +5,7 @@ public static class QuadColorsHelper
     /// <summary>
     /// Unknown values fall back to white. Purple maps to Unity's magenta.
     /// </summary>
-    public static Color GetColor(QuadColors color)
+    public static Color GetColor(this QuadColors color)
     {
         switch (color)
         {

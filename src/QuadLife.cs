@@ -1,5 +1,6 @@
 using System;
 using Assets.Scripts.IxroNia;
+using IxroNia;
 using UnityEngine;
 
 /// <summary>

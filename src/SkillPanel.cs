@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using IxroNia;
 using IxroNia.Animations;
-using IxroNia.Bootstrap;
 using IxroNia.Controls;
 using IxroNia.Helpers;
 using IxroNia.UIObjects;

@@ -86,7 +86,7 @@ public class SkillsData<T> : ISkillsData where T : SkillLevelLine
         get
         {
             // Any language other than Russian shows the English text.
-            return QuadLife.Language != global::Assets.Scripts.IxroNia.GameLanguages.Russian ? TitleEn : TitleRu;
+            return QuadLife.Language != global::IxroNia.GameLanguages.Russian ? TitleEn : TitleRu;
         }
     }
 
@@ -94,7 +94,7 @@ public class SkillsData<T> : ISkillsData where T : SkillLevelLine
     {
         get
         {
-            return QuadLife.Language != global::Assets.Scripts.IxroNia.GameLanguages.Russian ? DescriptionEn : DescriptionRu;
+            return QuadLife.Language != global::IxroNia.GameLanguages.Russian ? DescriptionEn : DescriptionRu;
         }
     }
 

@@ -35,13 +35,13 @@ namespace IxroNia.Controls
 			Depth = 9000;
 		}
 
-		public void SetTexture(Texture2D texture, Rect textureRect, Vector2 size)
+		public void SetTexture(Texture2D texture, Rect textureRect, Vector2 size = default(Vector2))
 		{
 			GuiTexture = texture;
 			SetTextureRect (textureRect, size);
 		}
 
-		public void SetTexture(string assetTexture, Rect textureRect, Vector2 size)
+		public void SetTexture(string assetTexture, Rect textureRect, Vector2 size = default(Vector2))
 		{
 			Texture2D tex;
 			ImageHelper.LoadTexture (assetTexture, out tex);

@@ -10,7 +10,7 @@ namespace IxroNia.Helpers
         /// <summary>
         /// Returns the opposite direction; Idle stays Idle.
         /// </summary>
-        public static MoveDirection GetInversed(MoveDirection direction)
+        public static MoveDirection GetInversed(this MoveDirection direction)
         {
             if (direction == MoveDirection.Idle)
             {
@@ -33,7 +33,7 @@ namespace IxroNia.Helpers
         /// Get vector of a <see cref="MoveDirection"/>.
         /// </summary>
         /// <param name="direction">The direction to get vector.</param>
-        public static Vector2 VectorDirection(MoveDirection direction)
+        public static Vector2 VectorDirection(this MoveDirection direction)
         {
             switch (direction)
             {

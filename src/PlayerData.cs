@@ -178,12 +178,12 @@ public class PlayerData
             {
                 _levelPlayerData.CurrentLevel = new QuadLevel(QuadLevel.TotalAreas, QuadLevel.TotalLevelsInArea);
                 GameCompleted();
+                return;
             }
             
         }
 
-        // This runs in every branch. On the final level it overwrites the area-7, level-9 value
-        // set above with MaxLevel, whose Number is now 10.
+        // The final level keeps the area-7, level-9 value set above; every other level moves on.
         _levelPlayerData.CurrentLevel = new QuadLevel(MaxLevel.Area, MaxLevel.Number);
         
     }

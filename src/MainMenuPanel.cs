@@ -101,8 +101,8 @@ public class MainMenuPanel:UIPanel{
 
 
                 this._signText = new UIRenderable();
-                // A zero-size rect, so the sign has no size and its position lands at the bottom
-                // centre of the screen.
+                // An all-zero rect takes the whole texture, and the sign's position lands at the
+                // bottom centre of the screen.
                 this._signText.SetTexture(this.SignTexture, new Rect(0, 
                                                 0,
                                                 0,

@@ -231,13 +231,11 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Texture2D> Loaded = new Dictionary<string, Texture2D>();
 
-        /// <summary>The Resources folder: GAME_RESOURCES_DIR, else src/Assets/Resources above the working or program folder.</summary>
+        /// <summary>The game's src/Assets/Resources, above the working or the program's folder.</summary>
         public static string Root
         {
             get
             {
-                var root = Environment.GetEnvironmentVariable("GAME_RESOURCES_DIR");
-                if (!string.IsNullOrEmpty(root)) { return root; }
                 foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                 {
                     for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)

@@ -178,7 +178,7 @@ namespace UnityEngine
         public static int Range(int min, int max) { return max <= min ? min : Rnd.Next(min, max); }
 
         /// <summary>Both bounds are included.</summary>
-        public static float Range(float min, float max) { return min + (float)Rnd.NextDouble() * (max - min); }
+        public static float Range(float min, float max) { return min + Rnd.Next(0, (1 << 24) + 1) / (float)(1 << 24) * (max - min); }
     }
 
     public static class Time

@@ -160,7 +160,6 @@ namespace UnityEngine
         public Vector3 eulerAngles
         {
             get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
         }
 
         public Transform parent
@@ -222,19 +221,16 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool loop = true;
-        public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Stop(bool withChildren) { Stop(); }
+        public void Play() { }
+        public void Stop() { }
+        public void Stop(bool withChildren) { }
     }
 
     public class Animation : Behaviour
     {
-        public bool isPlaying { get; private set; }
-
-        public bool Play() { isPlaying = true; return true; }
-        public void Stop() { isPlaying = false; }
+        public bool Play() { return true; }
+        public void Stop() { }
     }
 
     public class AudioClip : Object

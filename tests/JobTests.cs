@@ -161,7 +161,15 @@ public class JobTests
         for (var i = 0; i < 97; i++) { QuadLife.PlayerData.BlockCollected(); }
         Play.Run(Arrange.RunInBottomRow(QuadColors.Red), "wait 2");
         var star = Play.Board.Cast<BlockWorld>().Single(b => b.HaveStar);
-        Assert.Contains("object Star", Play.Show());
+        Assert.Contains("object Star Star at " + Play.Cell(star.X, star.Y), Play.Show());
+
+        int side = star.X > 0 ? -1 : 1, up = star.Y < 5 ? 1 : -1;
+        // A second move at the top left, as the red run may take the one at the top right.
+        Arrange.Board(0, 6, QuadColors.Purple, 1, 6, QuadColors.Purple, 2, 5, QuadColors.Purple,
+            star.X, star.Y, QuadColors.Yellow, star.X + side, star.Y, QuadColors.Red,
+            star.X, star.Y + up, QuadColors.Red, star.X, star.Y + 2 * up, QuadColors.Red);
+        Play.Run("swipe " + Play.Cell(star.X, star.Y) + (side < 0 ? " left" : " right"), "wait 2");
+        Assert.Contains("object Star Star at " + Play.Cell(star.X, star.Y), Play.Show());
 
         var left = star.X < 2 ? 0 : star.X - 2;
         Arrange.Board(left, star.Y, QuadColors.Red, left + 1, star.Y, QuadColors.Red, left + 2, star.Y, QuadColors.Red);

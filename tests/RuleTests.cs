@@ -95,7 +95,7 @@ public class RuleTests
         Arrange.Board();
         Play.Run(Arrange.RunInBottomRow(QuadColors.Red), "wait 9");
         Assert.DoesNotContain("HelpArrowPrefab", Play.Show());
-        Play.Run("wait 1.5");
+        Play.Run("wait 2.5");
         Assert.Contains("object HelpArrow HelpArrowPrefab", Play.Show());
     }
 

@@ -25,7 +25,7 @@ namespace UnityEngine
                 if (pair.Key is Component) { ((Component)pair.Value).CopyFrom((Component)pair.Key, map); }
             }
             var offset = position - source.transform.position;
-            foreach (var go in copy.Hierarchy()) { go.transform.position = go.transform.position + offset; }
+            copy.transform.position = copy.transform.position + offset;
             copy.transform.rotation = rotation;
             EngineHost.Adopt(copy);
             return original is GameObject ? (Object)copy : (Object)map[original];
@@ -151,9 +151,20 @@ namespace UnityEngine
     public class Transform : Component
     {
         private Transform _parent;
+        private Vector3 _position;
         internal readonly List<Transform> Children = new List<Transform>();
 
-        public Vector3 position;
+        /// <summary>Setting it moves the children by the same amount, as they keep their place relative to it.</summary>
+        public Vector3 position
+        {
+            get { return _position; }
+            set
+            {
+                var offset = value - _position;
+                _position = value;
+                foreach (var child in Children) { child.position = child.position + offset; }
+            }
+        }
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
         public Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
 

@@ -619,8 +619,8 @@ public class BlockWorld : MonoBehaviour {
             return;
         }
 
-        // Blocks at y of 12.5 or above are hidden unless flying.
-        _renderer.enabled = true;
+        // Blocks at y of 12.5 or above are hidden unless flying, and an exploded block stays hidden.
+        _renderer.enabled = !_onDie;
 
         if (!Flying)
         {

@@ -362,15 +362,14 @@ public class LevelController : MonoBehaviour {
 	private int _weightSumm;
 	public QuadColors GetRandomColorByWeigth()
 	{
-		// The roll is in [0, total) and a colour is returned once the running remainder reaches
-		// zero or below, so a roll of 0 always picks the first entry. With weights White=3,
-		// Green=1 (total 4): rolls 0..3 pick White, nothing picks Green, because a roll of 3
-		// reaches 0 exactly on White.
+		// The roll is in [0, total) and a colour is returned once the running remainder drops
+		// below zero. With weights White=3, Green=1 (total 4): rolls 0..2 pick White and 3 picks
+		// Green.
 		int summ = _rand.Next(0, _weightSumm);
 		foreach(KeyValuePair<QuadColors, int> t in _colorWeigth)
 		{
 			summ -= t.Value;
-			if (summ <= 0)
+			if (summ < 0)
 			{
 				return t.Key;
 			}
@@ -401,13 +400,12 @@ public class LevelController : MonoBehaviour {
 			return false;
 		}
 		
-		// Same walk as the colour pick: the first entry (false) wins ties at zero, so a roll of 0
-		// never freezes.
+		// Same walk as the colour pick: rolls below the false weight never freeze.
 		int summ = _rand.Next(0, _weightFreezeSumm);
 		foreach(KeyValuePair<bool, int> t in _freezeWeigth)
 		{
 			summ -= t.Value;
-			if (summ <= 0)
+			if (summ < 0)
 			{
 				return t.Key;
 			}

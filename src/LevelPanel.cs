@@ -377,6 +377,7 @@ public class LevelPanel : UIPanel
     public void MomentalyHideTotem()
     {
         EndTotemAnimation();
+        _cubeTotem.Position.x = _totemAnimHide.EndValue;
     }
     /// <summary>
     /// Also runs as the end callback of both totem animations; it snaps to the current animation's

@@ -89,7 +89,7 @@ public class MapPanel : UIPanel
                                                                _level, _levelPos, ClickLevel);
 
                         // If no block reports itself current, _currentLevelBlock stays null and
-                        // Update will throw once enabled.
+                        // Update has no ring to turn.
                         if (_lvlBlock.IsCurrentLevel)
                         {
                                 this._currentLevelBlock = _lvlBlock;
@@ -407,7 +407,9 @@ public class MapPanel : UIPanel
                         return;
                 }
 
-                
-                this._currentLevelBlock.UpdateAnim(Time.deltaTime);
+                if (this._currentLevelBlock != null)
+                {
+                        this._currentLevelBlock.UpdateAnim(Time.deltaTime);
+                }
         }
 }

@@ -138,13 +138,13 @@ public class PlayerData
     }
 
     /// <summary>
-    /// Area and number are each capped at MaxLevel's own values on their own. For an earlier area,
-    /// this caps the number at MaxLevel.Number, not at the area size.
+    /// The area is capped at MaxLevel's area, and in that area the number at MaxLevel's number;
+    /// the levels of an earlier area are all open.
     /// </summary>
     public void SetCurrentLevel(int area, int number)
     {
         area = area > MaxLevel.Area ? MaxLevel.Area : area;
-        number = number > MaxLevel.Number ? MaxLevel.Number : number;
+        number = area == MaxLevel.Area && number > MaxLevel.Number ? MaxLevel.Number : number;
         _levelPlayerData.CurrentLevel = new QuadLevel(area, number);
         _levelPlayerData.LastLevel = new QuadLevel(CurrentLevel.Area, CurrentLevel.Number);
     }

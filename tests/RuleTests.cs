@@ -40,6 +40,10 @@ public class RuleTests
         Assert.True(data.MaxLevel.Equals(new QuadLevel(2, 1)));
         Assert.True(data.CurrentLevel.Equals(new QuadLevel(2, 1)));
         Assert.False(data.IsGameCompleted);
+        data.SetCurrentLevel(1, 5);
+        Assert.True(data.CurrentLevel.Equals(new QuadLevel(1, 5)));
+        data.SetCurrentLevel(2, 5);
+        Assert.True(data.CurrentLevel.Equals(new QuadLevel(2, 1)));
 
         for (var i = 0; i < 54; i++) { data.LevelCompleted(); }
         Assert.True(data.IsGameCompleted);
@@ -97,6 +101,21 @@ public class RuleTests
         Assert.DoesNotContain("HelpArrowPrefab", Play.Show());
         Play.Run("wait 2.5");
         Assert.Contains("object HelpArrow HelpArrowPrefab", Play.Show());
+    }
+
+    [Fact]
+    public void ColourAndFreezePicksGiveTheLastEntryItsShare()
+    {
+        StartPlay();
+        var controller = Play.Level;
+        Play.SetPrivate(controller, "_colorWeigth", new Dictionary<QuadColors, int> { { QuadColors.White, 3 }, { QuadColors.Green, 1 } });
+        Play.SetPrivate(controller, "_weightSumm", 4);
+        Assert.Contains(QuadColors.Green, Enumerable.Range(0, 200).Select(i => controller.GetRandomColorByWeigth()));
+
+        typeof(Level).GetProperty("HaveFreeze").SetValue(Play.Private<Level>(controller, "_level"), true);
+        Play.SetPrivate(controller, "_freezeWeigth", new Dictionary<bool, int> { { false, 1 }, { true, 1 } });
+        Play.SetPrivate(controller, "_weightFreezeSumm", 2);
+        Assert.Contains(true, Enumerable.Range(0, 200).Select(i => controller.GetRandomFreezeWeigth()));
     }
 
     [Fact]

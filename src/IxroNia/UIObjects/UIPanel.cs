@@ -119,6 +119,8 @@ namespace IxroNia.UIObjects
 
             _animPositionXHide = new EaseAnimations(EaseAnimationTypes.EaseNo,
                 (DisplayHelper.WorkingScreenSize.x - Self.Size.x) / 2, DisplayHelper.WorkingScreenSize.x, 0.2f);
+            _animPositionXShow.SetOnEndFunction(EndShowAnimation);
+            _animPositionXHide.SetOnEndFunction(EndShowAnimation);
 
             _animPositionXEnabled = true;
 

@@ -32,22 +32,32 @@ namespace Assets.Scripts.IxroNia.FileSystem
         {
             // File.Create replaces any existing file, so each save rewrites the whole file.
             var file = File.Create(string.Format("{0}/{1}", Application.persistentDataPath, fileName));
-            SaveDatas(file, datas);
-            file.Close();
+            try
+            {
+                SaveDatas(file, datas);
+            }
+            finally
+            {
+                file.Close();
+            }
         }
 
         public static void Save(string fileName, List<FileManagedClass> objs)
         {
             var file = File.Create(string.Format("{0}/{1}", Application.persistentDataPath, fileName));
-
-            foreach (var fmc in objs)
+            try
             {
-                // All objects share one stream back to back; the list order here is the order the
-                // overload loading objects must use.
-                SaveDatas(file, fmc.ConvertToSaveData());
+                foreach (var fmc in objs)
+                {
+                    // All objects share one stream back to back; the list order here is the order
+                    // the overload loading objects must use.
+                    SaveDatas(file, fmc.ConvertToSaveData());
+                }
             }
-
-            file.Close();
+            finally
+            {
+                file.Close();
+            }
         }
 
         private static void LoadDatas(FileStream file, List<FileManagerData> datas)
@@ -68,6 +78,11 @@ namespace Assets.Scripts.IxroNia.FileSystem
                 var converted = new byte[size];
 
                 var loadSize = file.Read(converted, 0, converted.Length);
+                // A file that ends early is unreadable, not a run of zero values.
+                if (loadSize != size)
+                {
+                    throw new EndOfStreamException();
+                }
 
                 ByteConverter.GetData(data, converted);
             }
@@ -81,9 +96,14 @@ namespace Assets.Scripts.IxroNia.FileSystem
             if (File.Exists(string.Format("{0}/{1}", Application.persistentDataPath, fileName)))
             {
                 var file = File.Open(string.Format("{0}/{1}", Application.persistentDataPath, fileName), FileMode.Open);
-                LoadDatas(file, datas);
-
-                file.Close();
+                try
+                {
+                    LoadDatas(file, datas);
+                }
+                finally
+                {
+                    file.Close();
+                }
             }
 
             return datas;
@@ -94,17 +114,21 @@ namespace Assets.Scripts.IxroNia.FileSystem
             if (File.Exists(string.Format("{0}/{1}", Application.persistentDataPath, fileName)))
             {
                 var file = File.Open(string.Format("{0}/{1}", Application.persistentDataPath, fileName), FileMode.Open);
-
-                foreach (var fmc in objs)
+                try
                 {
-                    // The object's current list gives the types and count to read; once filled,
-                    // the same list is handed back to the object.
-                    var datas = fmc.ConvertToSaveData();
-                    LoadDatas(file, datas);
-                    fmc.LoadFromSaveData(datas);
+                    foreach (var fmc in objs)
+                    {
+                        // The object's current list gives the types and count to read; once
+                        // filled, the same list is handed back to the object.
+                        var datas = fmc.ConvertToSaveData();
+                        LoadDatas(file, datas);
+                        fmc.LoadFromSaveData(datas);
+                    }
                 }
-
-                file.Close();
+                finally
+                {
+                    file.Close();
+                }
             }
         }
 

@@ -313,9 +313,9 @@ public class BlockWorld : MonoBehaviour {
         var dir = direction.VectorDirection();
         // Example: X = 2, direction Right, indexPos = 3 gives target column 5, assuming
         // VectorDirection returns unit steps.
-        var reqFakeX = X + (int)dir.x * indexPos;
-        var reqFakeY = Y + (int)dir.y * indexPos;
-        _levelController.SetBlockInMap(this, reqFakeX, reqFakeY);
+        var targetX = X + (int)dir.x * indexPos;
+        var targetY = Y + (int)dir.y * indexPos;
+        _levelController.SetBlockInMap(this, targetX, targetY);
 
         // Distance in world units is cells times step size, e.g. 3 cells at 1.2 gives 3.6.
         blockStep = indexPos * blockStep;
@@ -518,18 +518,15 @@ public class BlockWorld : MonoBehaviour {
         float previousTargetDistance = m_currentDistance - Vector3.Distance(startPosition, targetPosition[targetPositionIndex]);
         // Fraction along the current segment, 0 to 1, e.g. 2 units into a segment spanning 4 to 8
         // gives 0.5.
-        float nextTargetPosition = previousTargetDistance / (Vector3.Distance(startPosition, targetPosition[targetPositionIndex + 1]) - Vector3.Distance(startPosition, targetPosition[targetPositionIndex]));
+        float segmentFraction = previousTargetDistance / (Vector3.Distance(startPosition, targetPosition[targetPositionIndex + 1]) - Vector3.Distance(startPosition, targetPosition[targetPositionIndex]));
 
-
-        var lookPos = this.gameObject.transform.position;
-        var lastPos = new Vector3(lookPos.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
-        this.gameObject.transform.position = Vector3.Lerp(targetPosition[targetPositionIndex], targetPosition[targetPositionIndex + 1], nextTargetPosition);
-        lookPos = this.gameObject.transform.position - lastPos;
+        var lastPos = this.gameObject.transform.position;
+        this.gameObject.transform.position = Vector3.Lerp(targetPosition[targetPositionIndex], targetPosition[targetPositionIndex + 1], segmentFraction);
+        var lookPos = this.gameObject.transform.position - lastPos;
         // Without movement LookRotation would get a zero vector, so rotation is skipped.
         if (lookPos == Vector3.zero)
             return;
 
-        var originalAngle = this.gameObject.transform.eulerAngles;
         var targetRotation = Quaternion.LookRotation(lookPos, Vector3.forward);
         this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(targetRotation.eulerAngles.x, targetRotation.eulerAngles.y, targetRotation.eulerAngles.z), moveSpeed * Time.deltaTime);
     }

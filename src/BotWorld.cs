@@ -12,7 +12,7 @@ public class BotWorld : MonoBehaviour
     public bool Alive = true;
     public bool Enabled = true;
     public QuadColors Color = QuadColors.White;
-    public float Speed = 01f;
+    public float Speed = 1f;
     public int HitPoint = 3;
     public int HitPointOnDamage = 3;
     public float Damage = 1f;
@@ -166,10 +166,7 @@ public class BotWorld : MonoBehaviour
 
         if (_timeFreezed <= 0f)
         {
-            float reqX;
-
-            float currX = this.transform.position.x;
-            reqX = currX - Speed * Time.deltaTime;
+            float reqX = this.transform.position.x - Speed * Time.deltaTime;
             // Reaching the minimum X damages the castle once, since Alive becomes false.
             if (reqX <= QuadLife.GameLogic.BotMinPositionX)
             {

@@ -751,9 +751,6 @@ public class LevelController : MonoBehaviour {
 	
 	private List<BlockWorld> CheckBlocksToFly(int x, int y, bool withoutSwaping = true)
 	{
-		var maxWidthNum = MapWidth;
-		var maxHeightNum = MapHeight;
-		
 		var block = _blockMap[x, y];
 		
 		var result = new List<BlockWorld>();
@@ -788,7 +785,7 @@ public class LevelController : MonoBehaviour {
 				}
 			}
 			
-			for(int j = x; j < maxWidthNum; j++)
+			for(int j = x; j < MapWidth; j++)
 			{
 				var b = _blockMap[j, y];
 				if (b != null && !b.IsGolden && b.Color == block.Color && b.Dragable && b.Enabled)
@@ -843,7 +840,7 @@ public class LevelController : MonoBehaviour {
 				}
 			}
 			
-			for(int i = y; i < maxHeightNum; i++)
+			for(int i = y; i < MapHeight; i++)
 			{
 				var b = _blockMap[x, i];
 				if (b != null && !b.IsGolden && b.Color == block.Color && b.Dragable && b.Enabled)
@@ -885,9 +882,6 @@ public class LevelController : MonoBehaviour {
 	/// </summary>
 	private bool CheckBlocksToHaveMoves(int x, int y, int nextX, int nextY)
 	{
-		var maxWidthNum = MapWidth;
-		var maxHeightNum = MapHeight;
-		
 		var block = _blockMap[x, y];
 		var nextBlock = _blockMap[nextX, nextY];
 		
@@ -921,7 +915,7 @@ public class LevelController : MonoBehaviour {
 				}
 			}
 			
-			for(int j = x; j < maxWidthNum; j++)
+			for(int j = x; j < MapWidth; j++)
 			{
 				var b = _blockMap[j, y];
 				if (j == x)
@@ -978,7 +972,7 @@ public class LevelController : MonoBehaviour {
 				}
 			}
 			
-			for(int i = y; i < maxHeightNum; i++)
+			for(int i = y; i < MapHeight; i++)
 			{
 				var b = _blockMap[x, i];
 				if (i == y)
@@ -1143,18 +1137,18 @@ public class LevelController : MonoBehaviour {
 		_isBlockIncoming = false;
 		// One refill per column: CreateNewRowY fills every gap in the column at once, so later
 		// empty cells in the same column are skipped.
-		var lastStub = new List<int>();
+		var refilledColumns = new List<int>();
 		for(int y = 0; y < MapHeight; y++)
 		{
 			for(int x = 0; x < MapWidth; x++)
 			{
-				if (lastStub.Contains(x))
+				if (refilledColumns.Contains(x))
 				{
 					continue;
 				}
 				if (_blockMap[x, y] == null)
 				{
-					lastStub.Add(x);
+					refilledColumns.Add(x);
 					CreateNewRowY(x);
 				}
 			}
@@ -1553,8 +1547,8 @@ public class LevelController : MonoBehaviour {
 					if (block != null && block.IsFreezed && !block.InWorking)
 					{
 						block.SetAsWorked();
-						var botObject = Instantiate(TotemWhitePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-						var bolt = botObject.GetComponent("TotemBoltWhite") as TotemBoltWhite;
+						var boltObject = Instantiate(TotemWhitePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+						var bolt = boltObject.GetComponent("TotemBoltWhite") as TotemBoltWhite;
 						bolt.Init(this, block, new Vector3(block.transform.position.x, block.transform.position.y, _totemBoltPosition.z));
 					}
 				}
@@ -1568,8 +1562,8 @@ public class LevelController : MonoBehaviour {
 			return;
 		}
 		var gold = QuadLife.GameLogic.TotemGreenTotalPowers() * _totemChain;
-		var botObject = Instantiate(TotemGreenPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-		var bolt = botObject.GetComponent("TotemBoltGreen") as TotemBoltGreen;
+		var boltObject = Instantiate(TotemGreenPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		var bolt = boltObject.GetComponent("TotemBoltGreen") as TotemBoltGreen;
 		bolt.Init(this, null, new Vector3(-1.251991f, 19.49752f, _totemBoltPosition.z));
 		bolt.InitGreen(gold);
 	}
@@ -1581,8 +1575,8 @@ public class LevelController : MonoBehaviour {
 			return;
 		}
 		var freezeSec = QuadLife.GameLogic.TotemBlueTotalTimes() * _totemChain;
-		var botObject = Instantiate(TotemBluePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-		var bolt = botObject.GetComponent("TotemBoltBlue") as TotemBoltBlue;
+		var boltObject = Instantiate(TotemBluePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		var bolt = boltObject.GetComponent("TotemBoltBlue") as TotemBoltBlue;
 		bolt.Init(this, null, new Vector3(nearBot.Position.x, nearBot.Position.y, _totemBoltPosition.z));
 		bolt.InitBlue(nearBot, freezeSec);
 	}
@@ -1594,8 +1588,8 @@ public class LevelController : MonoBehaviour {
 			return;
 		}
 		var damage = QuadLife.GameLogic.TotemRedTotalDamage() * _totemChain;
-		var botObject = Instantiate(TotemRedPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-		var bolt = botObject.GetComponent("TotemBoltRed") as TotemBoltRed;
+		var boltObject = Instantiate(TotemRedPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		var bolt = boltObject.GetComponent("TotemBoltRed") as TotemBoltRed;
 		bolt.Init(this, null, new Vector3(nearBot.Position.x, nearBot.Position.y, _totemBoltPosition.z));
 		bolt.InitRed(nearBot, damage);
 		nearBot.BlockSetAsTarget(damage);
@@ -1603,8 +1597,8 @@ public class LevelController : MonoBehaviour {
 	private void TotemAttackYellow()
 	{
 		var secs = QuadLife.GameLogic.TotemYellowTotalTimes() * _totemChain;
-		var botObject = Instantiate(TotemYellowPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-		var bolt = botObject.GetComponent("TotemBoltYellow") as TotemBoltYellow;
+		var boltObject = Instantiate(TotemYellowPrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+		var bolt = boltObject.GetComponent("TotemBoltYellow") as TotemBoltYellow;
 		bolt.Init(this, null, new Vector3(-1.3f, 19.49752f, _totemBoltPosition.z));
 		bolt.InitYellow(secs);
 	}
@@ -1649,8 +1643,8 @@ public class LevelController : MonoBehaviour {
 			if (find)
 			{
 				hitBlock.SetAsWorked();
-				var botObject = Instantiate(TotemPurplePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
-				var bolt = botObject.GetComponent("TotemBoltPurple") as TotemBoltPurple;
+				var boltObject = Instantiate(TotemPurplePrefab, _totemBoltPosition, Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+				var bolt = boltObject.GetComponent("TotemBoltPurple") as TotemBoltPurple;
 				bolt.Init(this, hitBlock, new Vector3(hitBlock.transform.position.x, hitBlock.transform.position.y, _totemBoltPosition.z));
 			}
 		}
@@ -1752,13 +1746,13 @@ public class LevelController : MonoBehaviour {
 		if (botHitPoints == 2 || botHitPoints == 3)
 		{
 			var starFound = false;
-			var lenY = _blockMap.GetLength(0);
-			var lenX = _blockMap.GetLength(1);
-			for(int y = 0; y < lenY && !starFound; y++)
+			var lenX = _blockMap.GetLength(0);
+			var lenY = _blockMap.GetLength(1);
+			for(int x = 0; x < lenX && !starFound; x++)
 			{
-				for(int x = 0; x < lenX; x++)
+				for(int y = 0; y < lenY; y++)
 				{
-					var b = _blockMap[y,x];
+					var b = _blockMap[x,y];
 					if (b != null && b.HaveStar)
 					{
 						b.StealStar();
@@ -2095,10 +2089,10 @@ public class LevelController : MonoBehaviour {
 			TutShowIntroView();
 		}
 		
-		var xxx = GestHelpers.GetBegan();
-		if (xxx != UnityEngine.Vector2.zero)
+		var began = GestHelpers.GetBegan();
+		if (began != UnityEngine.Vector2.zero)
 		{
-			_currTapPos = xxx;
+			_currTapPos = began;
 		}
 		
 		if (_androInMove && GestHelpers.TouchEnded())
@@ -2106,21 +2100,15 @@ public class LevelController : MonoBehaviour {
 			_androInMove = false;
 		}
 		
-		var gst = GestHelpers.GetSwipe(false);
-		if (!_androInMove && gst != null)
+		var swipe = GestHelpers.GetSwipe(false);
+		if (!_androInMove && swipe != null)
 		{
-			var dist = _currTapPos;
-			var b = true;
 			// Swipes shorter than 7.5 pixels from the touch start are ignored.
-			if ((gst.Position - dist).magnitude <= 7.5f)
-			{
-				b = false;
-			}
-			if (b)
+			if ((swipe.Position - _currTapPos).magnitude > 7.5f)
 			{
 				// One swap per touch: the swipe is blocked until this touch ends.
 				_androInMove = true;
-				var ray = Camera.main.ScreenPointToRay(dist);
+				var ray = Camera.main.ScreenPointToRay(_currTapPos);
 				RaycastHit hit;
 				if (Physics.Raycast(ray, out hit))
 				{
@@ -2128,7 +2116,7 @@ public class LevelController : MonoBehaviour {
 					var block = go.GetComponent("BlockWorld") as BlockWorld;
 					if (block != null)
 					{
-						MoveSwapBlock(block.X, block.Y, gst.MoveDirection);	
+						MoveSwapBlock(block.X, block.Y, swipe.MoveDirection);	
 					}
 				}
 			}

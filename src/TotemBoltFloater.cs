@@ -46,12 +46,11 @@ public class TotemBoltFloater : MonoBehaviour
 
     private void UpdateFramePosition()
     {
-        float difDist = (m_currentDistance - m_fullDistance);
         // Distance travelled as a fraction of the whole path. For example, 7 of 14 units gives
         // 0.5, the midpoint.
         float relDist = m_currentDistance / m_fullDistance;
 
-        Vector3 previousPos = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+        Vector3 previousPos = this.gameObject.transform.position;
 
         this.gameObject.transform.position = Vector3.Lerp(this._startPosition, this._targetPosition, relDist);
 
@@ -61,8 +60,6 @@ public class TotemBoltFloater : MonoBehaviour
         // move.
         if (motion == Vector3.zero)
             return;
-
-        var euler = this.gameObject.transform.eulerAngles;
 
         var target = Quaternion.LookRotation(motion, Vector3.forward);
         var speed = 1;

@@ -10,10 +10,10 @@ public class HelpArrow : MonoBehaviour
     private float _helpTotalTime = 10f;
     private Vector3 _position;
 
-    private float _starRotateCurrTime = 0f;
-    private int _starRotateDir = -1;
-    private float _starRotateTime = 0.2f;
-    private float _starRotateLeftTime = 0.2f;
+    private float _bobCurrTime = 0f;
+    private int _bobDir = -1;
+    private float _bobTime = 0.2f;
+    private float _bobLeftTime = 0.2f;
 	
     public HelpArrow()
     {
@@ -54,16 +54,16 @@ public class HelpArrow : MonoBehaviour
     {
 	    if (_isVisible)
 	    {
-	        _starRotateCurrTime += Time.deltaTime;
-	        if (_starRotateCurrTime >= _starRotateLeftTime)
+	        _bobCurrTime += Time.deltaTime;
+	        if (_bobCurrTime >= _bobLeftTime)
 	        {
-	            _starRotateLeftTime = _starRotateTime;
-	            _starRotateDir = -_starRotateDir;
-	            _starRotateCurrTime = 0f;
+	            _bobLeftTime = _bobTime;
+	            _bobDir = -_bobDir;
+	            _bobCurrTime = 0f;
 	        }
             
-	        const float rotSpeed = 2f;
-            this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + rotSpeed * _starRotateDir * Time.deltaTime);
+	        const float bobSpeed = 2f;
+            this.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z + bobSpeed * _bobDir * Time.deltaTime);
 
 	        const float rot = 30f;
             this.transform.Rotate(0f, rot * Time.deltaTime, 0f);

@@ -60,7 +60,7 @@ public class LevelPanel : UIPanel
     private UIAnimated _goldenBoom5;
     private UIAnimated _goldenBoom6;
 
-    private Vector2 _cubeGoldenHalfSize;
+    private Vector2 _goldenBoomOffset;
 
     private UIText _timeText;
     private float _levelTime;
@@ -174,37 +174,37 @@ public class LevelPanel : UIPanel
 
         Vector2 boomSize = new Vector2(96, 96);
         // Offset that centres a 96px burst on a 76px cube: 38-48 = -10 on each axis.
-        _cubeGoldenHalfSize = new Vector2(_cubeGoldenRect.width / 2, _cubeGoldenRect.height / 2);
-        _cubeGoldenHalfSize -= boomSize / 2;
+        _goldenBoomOffset = new Vector2(_cubeGoldenRect.width / 2, _cubeGoldenRect.height / 2);
+        _goldenBoomOffset -= boomSize / 2;
         // Each burst plays at 30 fps and is stopped right away so it only appears when a cube is
         // collected.
         _goldenBoom1 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom1.Position = _cubeGold1.Position + _cubeGoldenHalfSize;
+        _goldenBoom1.Position = _cubeGold1.Position + _goldenBoomOffset;
         _goldenBoom1.Stop();
         AddControl(_goldenBoom1);
 
         _goldenBoom2 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom2.Position = _cubeGold2.Position + _cubeGoldenHalfSize;
+        _goldenBoom2.Position = _cubeGold2.Position + _goldenBoomOffset;
         _goldenBoom2.Stop();
         AddControl(_goldenBoom2);
 
         _goldenBoom3 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom3.Position = _cubeGold3.Position + _cubeGoldenHalfSize;
+        _goldenBoom3.Position = _cubeGold3.Position + _goldenBoomOffset;
         _goldenBoom3.Stop();
         AddControl(_goldenBoom3);
 
         _goldenBoom4 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom4.Position = _cubeGold4.Position + _cubeGoldenHalfSize;
+        _goldenBoom4.Position = _cubeGold4.Position + _goldenBoomOffset;
         _goldenBoom4.Stop();
         AddControl(_goldenBoom4);
 
         _goldenBoom5 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom5.Position = _cubeGold5.Position + _cubeGoldenHalfSize;
+        _goldenBoom5.Position = _cubeGold5.Position + _goldenBoomOffset;
         _goldenBoom5.Stop();
         AddControl(_goldenBoom5);
 
         _goldenBoom6 = new UIAnimated(AnimTexture, boomSize, 1f / 30f, false, true, -1);
-        _goldenBoom6.Position = _cubeGold6.Position + _cubeGoldenHalfSize;
+        _goldenBoom6.Position = _cubeGold6.Position + _goldenBoomOffset;
         _goldenBoom6.Stop();
         AddControl(_goldenBoom6);
 
@@ -434,21 +434,21 @@ public class LevelPanel : UIPanel
             _goldenBoom6.Play();
         }
     }
-    public void SetLevelPower(float power, float fullPercents)
+    public void SetLevelPower(float power, float fullPower)
     {
         // While the bar runs to its end, newer values are held and only the latest one is applied
         // after that animation finishes.
         if (_animToMax)
         {
             _powerAfterMaxAnim = power;
-            _fullPercentsAfterMaxAnim = fullPercents;
+            _fullPowerAfterMaxAnim = fullPower;
             _haveAnimAfterMax = true;
             return;
         }
 
         // endPos is the visible length: with power 30 of 60, half of 600 = 300, so the target is
         // -576+600-300 = -276.
-        float percenLength = MathHelpers.Percent(fullPercents, power);
+        float percenLength = MathHelpers.Percent(fullPower, power);
         float endPos = MathHelpers.ByPercent(_powerSize, percenLength);
 
         // A zero or negative share marks the run to the end of the bar, which then blocks updates
@@ -465,8 +465,7 @@ public class LevelPanel : UIPanel
     }
     public void SetPowersEnded()
     {
-        Color color = Color.yellow;
-        _powerLine.Color = color;
+        _powerLine.Color = Color.yellow;
     }
     private void PowersAnimEnd()
     {
@@ -478,12 +477,12 @@ public class LevelPanel : UIPanel
         // Applies a value queued during the run to the end; _animToMax was cleared first so it is
         // not queued again.
         if (_haveAnimAfterMax)
-            SetLevelPower(_powerAfterMaxAnim, _fullPercentsAfterMaxAnim);
+            SetLevelPower(_powerAfterMaxAnim, _fullPowerAfterMaxAnim);
     }
     private bool _animToMax;
     private bool _haveAnimAfterMax;
     private float _powerAfterMaxAnim;
-    private float _fullPercentsAfterMaxAnim;
+    private float _fullPowerAfterMaxAnim;
 
     // Update is called once per frame
     public override void Update()

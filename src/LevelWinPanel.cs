@@ -169,14 +169,14 @@ public class LevelWinPanel : UIPanel
         public void InitCasinoSlots(int area, int level)
         {
                 int totalPositions = 16;
-                Dictionary<int, int> casinoGenIDs = new Dictionary<int, int>();
+                Dictionary<int, int> slotPrizes = new Dictionary<int, int>();
 
                 for (var i = 0; i < 8; i++)
                 {
-                        this.AddRandomSlot(5, casinoGenIDs, totalPositions);
+                        this.AddRandomSlot(5, slotPrizes, totalPositions);
                 }
 
-                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
+                this.AddRandomSlot(15, slotPrizes, totalPositions);
 
                 if (area == 1)
                 {
@@ -184,25 +184,25 @@ public class LevelWinPanel : UIPanel
                         {
                                 // Seven more 15-star cards on top of the one above, so the first
                                 // level has 16 prizes and every card wins.
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
-                                this.AddRandomSlot(15, casinoGenIDs, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
+                                this.AddRandomSlot(15, slotPrizes, totalPositions);
                         } else
                         {
                                 for (var i = 0; i < 4; i++)
                                 {
-                                        this.AddRandomSlot(5, casinoGenIDs, totalPositions);
+                                        this.AddRandomSlot(5, slotPrizes, totalPositions);
                                 }
                         }
                 }else
                 {
                         for (var i = 0; i < 4; i++)
                         {
-                                this.AddRandomSlot(5, casinoGenIDs, totalPositions);
+                                this.AddRandomSlot(5, slotPrizes, totalPositions);
                         }
                 }
 
@@ -214,13 +214,13 @@ public class LevelWinPanel : UIPanel
                 {
                         for(var y = 0; y < 4; y++)
                         {
-                                var _prize = 0;
-                                if(casinoGenIDs.ContainsKey(this._slots.Count)){
-                                        _prize = casinoGenIDs[this._slots.Count];
+                                var prize = 0;
+                                if(slotPrizes.ContainsKey(this._slots.Count)){
+                                        prize = slotPrizes[this._slots.Count];
                                 }
-                                CasinoSlot _slot = new CasinoSlot(_prize, this.CasinoTexture, x, y, this, this.ClickOnSlot);
+                                CasinoSlot slot = new CasinoSlot(prize, this.CasinoTexture, x, y, this, this.ClickOnSlot);
 
-                                this._slots.Add(_slot);
+                                this._slots.Add(slot);
                         }
                 }
 
@@ -259,9 +259,7 @@ public class LevelWinPanel : UIPanel
 
                 if (!added)
                 {
-                        // Fixed 16 rather than totalPositions; the two agree only while the grid
-                        // stays 4x4.
-                        for (var i = 0; i < 16; i++)
+                        for (var i = 0; i < totalPositions; i++)
                         {
                                 if (!slots.ContainsKey(i))
                                 {
@@ -279,9 +277,9 @@ public class LevelWinPanel : UIPanel
         /// </summary>
         void ClickOnSlot(CasinoSlot slot)
         {
-                foreach (var _slot in this._slots)
+                foreach (var eachSlot in this._slots)
                 {
-                        _slot.ShowAndDisable();
+                        eachSlot.ShowAndDisable();
                 }
 
                 if (slot.StarsPrize > 0)
@@ -393,15 +391,15 @@ public class CasinoSlot
 
                 this._onWinFn = onWinFn;
 
-                float _size = 100;
-                float _dist = 20;
+                float size = 100;
+                float gap = 20;
 
-                Vector2 _slotPos = new Vector2(105, 239);
+                Vector2 slotPos = new Vector2(105, 239);
 
-                _slotPos.x += x * _size + x * _dist;
-                _slotPos.y += y * _size + y * _dist;
+                slotPos.x += x * size + x * gap;
+                slotPos.y += y * size + y * gap;
 
-                this.Position = _slotPos;
+                this.Position = slotPos;
 
                 this._button = new UIClickable(texture, this._backSide, OnClick);
                 this._button.Position = this.Position;
@@ -440,7 +438,7 @@ public class CasinoSlot
                 this._currWrapper = new UIRenderable();
                 this._currWrapper.SetTexture(texture, this._currSel);
                 // The frame is 120 square around a 100 card, so moving it back by 10 centres it.
-                this._currWrapper.Position = _slotPos - new Vector2(10, 10);
+                this._currWrapper.Position = slotPos - new Vector2(10, 10);
 
                 panel.AddControl(this._currWrapper);
                 this._currWrapper.Visible = false;

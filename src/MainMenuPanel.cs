@@ -46,15 +46,12 @@ public class MainMenuPanel:UIPanel{
 
         void InitControls(){
 
-                var _langPoint = 0f;
-
-                
                 // Start button art holds both languages side by side, 300 wide each: Russian at x
                 // 0, others at x 300.
-                _langPoint = QuadLife.Language == GameLanguages.Russian ? 0 : 300;
+                float langPoint = QuadLife.Language == GameLanguages.Russian ? 0 : 300;
 
                 this._startBtn = new UIClickable(this.ButtonsTexture, new Rect(
-                                                                        _langPoint,
+                                                                        langPoint,
                                                                         0,
                                                                         300,
                                                                         90
@@ -63,7 +60,7 @@ public class MainMenuPanel:UIPanel{
                 this._startBtn.Position = new Vector2((DisplayHelper.WorkingScreenSize.x - this._startBtn.Size.x) / 2, 
                                                       (DisplayHelper.WorkingScreenSize.y - this._startBtn.Size.y) / 2);
 
-                this._startBtn.SetHoverRect(new Rect(_langPoint,
+                this._startBtn.SetHoverRect(new Rect(langPoint,
                                                                         90,
                                                                         300,
                                                                         90
@@ -128,17 +125,15 @@ public class MainMenuPanel:UIPanel{
         /// language switch takes effect without recreating the button.
         /// </summary>
         public void LanguageChanged(){
-                var _langPoint = 0f;
+                float langPoint = QuadLife.Language == GameLanguages.Russian ? 0 : 300;
 
-                _langPoint = QuadLife.Language == GameLanguages.Russian ? 0 : 300;
-
-                this._startBtn.SetTextureRect(new Rect(_langPoint,
+                this._startBtn.SetTextureRect(new Rect(langPoint,
                                                                         0,
                                                                         300,
                                                                         90
                                                                 ));
 
-                this._startBtn.SetHoverRect(new Rect(_langPoint,
+                this._startBtn.SetHoverRect(new Rect(langPoint,
                                                                         90,
                                                                         300,
                                                                         90

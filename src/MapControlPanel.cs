@@ -56,7 +56,7 @@ public class MapControlPanel:UIPanel{
 
                 // Skills button variants sit side by side, 215 wide: Russian at x 785, others at x
                 // 1008.
-                var _langPoint = QuadLife.Language != GameLanguages.Russian ? new Rect(
+                var langRect = QuadLife.Language != GameLanguages.Russian ? new Rect(
                         1008,
                         0,
                         215,
@@ -68,15 +68,15 @@ public class MapControlPanel:UIPanel{
                         80
                 );
 
-                var _langPointActive = _langPoint;
+                var langHoverRect = langRect;
                 // The hover state is the same cell 90 lower.
-                _langPointActive.y += 90f;
+                langHoverRect.y += 90f;
 
-                this._skillsBtn = new UIClickable(this.ButtonsTexture, _langPoint, this.ShowSkillPanel);
+                this._skillsBtn = new UIClickable(this.ButtonsTexture, langRect, this.ShowSkillPanel);
 
                 this._skillsBtn.Position = new Vector2(520, 35);
 
-                this._skillsBtn.SetHoverRect(_langPointActive);
+                this._skillsBtn.SetHoverRect(langHoverRect);
 
                 this.AddControl(this._skillsBtn);
 

@@ -65,10 +65,7 @@ public class MapPanel : UIPanel
         void InitLevels()
         {
 
-                var _level = new QuadLevel(1, 1);
-
-
-                var _selectedArea = QuadLife.PlayerData.CurrentLevel.Area;
+                var selectedArea = QuadLife.PlayerData.CurrentLevel.Area;
 
                 // create level blocks for area
 
@@ -76,23 +73,23 @@ public class MapPanel : UIPanel
                 {
                         // Only the currently selected area's levels are built; the other areas'
                         // positions are never used on this pass.
-                        _level = new QuadLevel(_selectedArea, i);
-                        var _levelPos = this.GetLevelPosition(_level);
+                        var level = new QuadLevel(selectedArea, i);
+                        var levelPos = this.GetLevelPosition(level);
 
                         // Vector2.zero means the area/number pair has no spot; such levels get no
                         // block and cannot be clicked.
-                        if(_levelPos == Vector2.zero){
+                        if(levelPos == Vector2.zero){
                                 continue;
                         }
 
-			var _lvlBlock = new LevelBlock(this.MapTexture, this.LevelAnimTexture, this, 
-                                                               _level, _levelPos, ClickLevel);
+			var levelBlock = new LevelBlock(this.MapTexture, this.LevelAnimTexture, this, 
+                                                               level, levelPos, ClickLevel);
 
                         // If no block reports itself current, _currentLevelBlock stays null and
                         // Update has no ring to turn.
-                        if (_lvlBlock.IsCurrentLevel)
+                        if (levelBlock.IsCurrentLevel)
                         {
-                                this._currentLevelBlock = _lvlBlock;
+                                this._currentLevelBlock = levelBlock;
                         }
 
                 }
@@ -368,10 +365,10 @@ public class MapPanel : UIPanel
 
         void ClickLevel(QuadLevel level)
         {
-                var _maxLevel = QuadLife.PlayerData.MaxLevel;
+                var maxLevel = QuadLife.PlayerData.MaxLevel;
                 // Matches area and number of MaxLevel only; clicking any other block, including
                 // already beaten ones, does nothing.
-                if (level.Area == _maxLevel.Area && level.Number == _maxLevel.Number)
+                if (level.Area == maxLevel.Area && level.Number == maxLevel.Number)
                 {
 
                         // Starts the saved newest level rather than the clicked one; the two agree

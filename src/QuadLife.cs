@@ -130,8 +130,7 @@ public static class QuadLife
     /// </summary>
     public static bool IsTutorialActive()
     {
-        bool active = true;
-        return active && PlayerData.CurrentLevel.Equals(new QuadLevel(1, 1));
+        return PlayerData.CurrentLevel.Equals(new QuadLevel(1, 1));
     }
 
     public static void StartLastLevel()

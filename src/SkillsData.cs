@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using IxroNia = Assets.Scripts.IxroNia;
+using IxroNia;
 
 /// <summary>
 /// Base for one upgrade step. StarsCost is the price of reaching this step.
@@ -86,7 +86,7 @@ public class SkillsData<T> : ISkillsData where T : SkillLevelLine
         get
         {
             // Any language other than Russian shows the English text.
-            return QuadLife.Language != global::IxroNia.GameLanguages.Russian ? TitleEn : TitleRu;
+            return QuadLife.Language != GameLanguages.Russian ? TitleEn : TitleRu;
         }
     }
 
@@ -94,7 +94,7 @@ public class SkillsData<T> : ISkillsData where T : SkillLevelLine
     {
         get
         {
-            return QuadLife.Language != global::IxroNia.GameLanguages.Russian ? DescriptionEn : DescriptionRu;
+            return QuadLife.Language != GameLanguages.Russian ? DescriptionEn : DescriptionRu;
         }
     }
 

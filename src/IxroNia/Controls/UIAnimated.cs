@@ -38,26 +38,26 @@ namespace IxroNia.Controls
 		{
 			// Integer division drops partial cells at the right and bottom edges. Example: a
 			// 330x200 texture with 100x100 frames gives 3 columns and 2 rows, so 6 frames.
-			int cnt = (int)(GuiTexture.height / _frameSize.y);
-			int cnt2 = (int)(GuiTexture.width / _frameSize.x);
-			int cnt3 = 0;
-			// A totalFrames of zero or less takes every cell. fullFinded carries the stop into
+			int rows = (int)(GuiTexture.height / _frameSize.y);
+			int columns = (int)(GuiTexture.width / _frameSize.x);
+			int count = 0;
+			// A totalFrames of zero or less takes every cell. limitReached carries the stop into
 			// later rows, because break only leaves the inner loop.
-			bool finded = totalFrames > 0;
-			bool fullFinded = false;
+			bool limited = totalFrames > 0;
+			bool limitReached = false;
 
-			for(int i=0; i<cnt; i++)
+			for(int i=0; i<rows; i++)
 			{
-				for(int j=0; j<cnt2; j++)
+				for(int j=0; j<columns; j++)
 				{
-					if(fullFinded || (finded && cnt3 >= totalFrames))
+					if(limitReached || (limited && count >= totalFrames))
 					{
-						fullFinded = true;
+						limitReached = true;
 						break;
 					}
 
 					_frames.Add(new Rect(j*_frameSize.x,i*_frameSize.y, _frameSize.x, _frameSize.y));
-					cnt3++;
+					count++;
 				}
 			}
 

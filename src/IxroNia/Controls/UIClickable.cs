@@ -98,13 +98,13 @@ namespace IxroNia.Controls
 
 				// InRange checks the DestRect from the previous Update, because base.Update runs
 				// after this.
-				if (hover != null && InRange(DisplayHelper.UnityToNormalCoord ((Vector2)hover.Position))) {
+				if (hover != null && InRange(DisplayHelper.UnityToNormalCoord (hover.Position))) {
 					SetHoverState ();
 				}
 
 				GestTouch tap = GestHelpers.GetTap (false);
 				
-				if(tap != null && InRange(DisplayHelper.UnityToNormalCoord ((Vector2)tap.Position))) {
+				if(tap != null && InRange(DisplayHelper.UnityToNormalCoord (tap.Position))) {
 					OnClick ();
 				}
 			}

@@ -73,7 +73,7 @@ namespace IxroNia.Controls
 		public Rect GenerateTextureRect(Rect textureRect)
 		{
 			Rect r = textureRect.x == 0.0f && textureRect.width == 0.0f && textureRect.y == 0.0f && textureRect.height == 0.0f ? 
-				new Rect(0f,0f,(float)GuiTexture.width, (float)GuiTexture.height) : 
+				new Rect(0f,0f,GuiTexture.width, GuiTexture.height) : 
 					new Rect(textureRect.x, textureRect.y, textureRect.width, textureRect.height);
 
 			_sourceForSizeRect = new Rect(r.x, r.y, r.width, r.height);

@@ -13,10 +13,7 @@ namespace IxroNia.Controls
 		/// </summary>
 		protected override Vector2 GetRealPosition ()
 		{
-			float realX = Position.x;
-			float realY = Position.y;
-
-			return new Vector2(realX, Screen.height - realY);
+			return new Vector2(Position.x, Screen.height - Position.y);
 		}
 	}
 }

@@ -30,8 +30,8 @@ namespace IxroNia.Controls
 
 		private void CheckStatusTexture()
 		{
-			Rect deplRect = Status ? _textureOn : _textureOff;
-			SetTextureRect (deplRect, Vector2.zero);
+			Rect statusRect = Status ? _textureOn : _textureOff;
+			SetTextureRect (statusRect, Vector2.zero);
 		}
 
 		protected override void OnClick ()

@@ -18,15 +18,13 @@ namespace IxroNia.Helpers
             }
 
             // Anything not Right, Left or Up falls through to Up, so Down gives Up.
-            var directionInversed = direction == MoveDirection.Right 
+            return direction == MoveDirection.Right 
                 ? MoveDirection.Left : 
                     direction == MoveDirection.Left 
                     ? MoveDirection.Right 
                         : direction == MoveDirection.Up
                         ? MoveDirection.Down
                         : MoveDirection.Up;
-
-            return directionInversed;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using IxroNia.Helpers;
 namespace IxroNia.UIObjects
 {
     /// <summary>
-    /// A panel with controls on OGUI.
+    /// A panel with controls on OnGUI.
     /// </summary>
     public class UIPanel : MonoBehaviour
     {

@@ -93,7 +93,7 @@ public class BlockWorld : MonoBehaviour {
 
     private ParticleSystem _ps;
     private ParticleSystem _goldPs;
-    private new Renderer _renderer;
+    private Renderer _renderer;
 
     /// <summary>
     /// Constructor runs before Start, so the scale-dependent fields are not ready here; Init must

@@ -95,7 +95,7 @@ public class SkillPanel : UIPanel
 		_skill3 = CreateSkill(QuadLife.PlayerData.SkillPlayerData.LevelBotSpeed, sum++, offset, false);
 		_skill4 = CreateSkill(QuadLife.PlayerData.SkillPlayerData.LevelStarIncome, sum++, offset, false);
 
-		//Collors
+		//Colors
 		offset = 140 + 40;
 		_skillColor1 = CreateSkill(QuadLife.PlayerData.SkillPlayerData.ColorWhite, sum++, offset, false);
 		_skillColor2 = CreateSkill(QuadLife.PlayerData.SkillPlayerData.ColorGreen, sum++, offset, false);

@@ -25,8 +25,8 @@ namespace IxroNia.Controls
 			Enabled = true;
 			_onClick = onClick;
 
-			_textureNormal = new Rect (textureRect.x, textureRect.y, textureRect.width, textureRect.height);
-			_textureHover = new Rect (_textureNormal.x, _textureNormal.y, _textureNormal.width, _textureNormal.height);
+			_textureNormal = textureRect;
+			_textureHover = _textureNormal;
 			_isNormalState = true;
 
 			SetTexture (texture, textureRect, Vector2.zero);
@@ -44,13 +44,13 @@ namespace IxroNia.Controls
 		{
 			base.SetTextureRect (textureRect, size);
 
-			_textureNormal = new Rect (textureRect.x, textureRect.y, textureRect.width, textureRect.height);
+			_textureNormal = textureRect;
 			_textureNormalRect = GenerateTextureRect (_textureNormal);
 		}
 
 		public void SetHoverRect(Rect rect)
 		{
-			_textureHover = new Rect (rect.x, rect.y, rect.width, rect.height);
+			_textureHover = rect;
 			_textureHoverRect = GenerateTextureRect (_textureHover);
 		}
 

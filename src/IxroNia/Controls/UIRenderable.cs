@@ -74,9 +74,9 @@ namespace IxroNia.Controls
 		{
 			Rect r = textureRect.x == 0.0f && textureRect.width == 0.0f && textureRect.y == 0.0f && textureRect.height == 0.0f ? 
 				new Rect(0f,0f,GuiTexture.width, GuiTexture.height) : 
-					new Rect(textureRect.x, textureRect.y, textureRect.width, textureRect.height);
+					textureRect;
 
-			_sourceForSizeRect = new Rect(r.x, r.y, r.width, r.height);
+			_sourceForSizeRect = r;
 
 			r.y = GuiTexture.height - (r.y + r.height);
 			
@@ -90,7 +90,7 @@ namespace IxroNia.Controls
 		/// </summary>
 		public void SetSourceRect(Rect sourceRect)
 		{
-			_sourceRect = new Rect(sourceRect.x, sourceRect.y, sourceRect.width, sourceRect.height);
+			_sourceRect = sourceRect;
 		}
 
 		public virtual void SetDepth(int depth)
